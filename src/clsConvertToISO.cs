@@ -109,8 +109,7 @@ namespace EmvTran
                }
                // Field 59 is unpacked before the others even though it sits later in the message.
                // Each member reads from its own byte array, so the order of these blocks does not
-               // matter for positions. Unlike most fields, a missing field 59 does not set
-               // bIsExist to false.
+               // matter for positions.
                if (dic.TryGetValue(FieldNumber._59, out outT))
                {// MessageSpecs
                    sPos = 0;//position in message
@@ -144,6 +143,10 @@ namespace EmvTran
                        sPos = sPos + subFieldMaxSize;
                    }
                    else return false;
+               }
+               else
+               {
+                   RequestObj.messageSpecs_59.bIsExist = false;
                }
                if (dic.TryGetValue(FieldNumber._0, out outT))
                {
