@@ -20,7 +20,7 @@ case "${1:-test}" in
   test) dotnet test tests/EmvTran.Tests ;;
   example)
     shift
-    dotnet build -nologo -v q -clp:NoSummary examples/EmvTranExample
+    out=$(dotnet build -nologo -v q examples/EmvTranExample) || { echo "$out"; exit 1; }
     mono examples/EmvTranExample/bin/Debug/net48/EmvTranExample.exe "$@" ;;
   *) echo "usage: bash run.sh test | bash run.sh example FOLDER RETAILER CARD AMOUNT"; exit 2 ;;
 esac
