@@ -467,9 +467,9 @@ namespace EmvTran
 
                     if (tmpStrings.Length > 1)
                     {
-                        // The array has one slot fewer than the split parts, which expects a
-                        // trailing comma, e.g. "1,2," gives two bytes.
-                        bRet = new byte[tmpStrings.Length - 1];
+                        // One slot per part, less a trailing comma's empty part, e.g. "1,2," and
+                        // "1,2" both give two bytes.
+                        bRet = new byte[tmpStrings.Length - (tmpStrings[tmpStrings.Length - 1].Trim().Equals("") ? 1 : 0)];
                         foreach (string tmpString in tmpStrings)
                         {
                             // An empty part stops parsing; the slots that remain stay zero.

@@ -439,6 +439,10 @@ namespace EmvTran
                         else
                             bIsCompress = false;
                         byte[] buffer3 = this.readByteFromArray(bResponse, bIsCompress, num4, field.maxSize, FieldKind.PLAIN, ref iPos);
+                        if (buffer3 == null)
+                        {
+                            return null;
+                        }
                         // The length digits in the header are replaced with the sub-field's
                         // maximum size, so the output header holds the declared size and not the
                         // length on the wire.

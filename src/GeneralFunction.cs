@@ -54,9 +54,8 @@ namespace EmvTran
                         break;
                 }
                 iControlDigit = calculateControlDigit(sRetailer);
-                // Only the character at index 9 is checked, so any digits beyond the tenth are
-                // never examined.
-                if (!sRetailer.Substring(9, 1).Equals(Convert.ToString(iControlDigit)))
+                // A number longer than ten digits is refused.
+                if (sRetailer.Length > 10 || !sRetailer.Substring(9, 1).Equals(Convert.ToString(iControlDigit)))
                 {
                     return false;
                 }

@@ -115,7 +115,7 @@ namespace EmvTran
                                                    "C1",
                                                    FieldNumber.Eleventh);
 
-            // Starts as a single space, so the trimmed value is empty but the stored text is not.
+            // Starts as a single space, which its getter trims to empty.
             _conversionProvider = new Field().Init(25,
                                                    " ",
                                                    FieldType.AN,
@@ -142,8 +142,7 @@ namespace EmvTran
         {
             get
             {
-                // The trimmed string is discarded, so the stored value keeps its spaces.
-                _solekAuthNo.value.Trim();
+                _solekAuthNo.value = _solekAuthNo.value.Trim();
                 return _solekAuthNo;
             }
 
@@ -157,7 +156,7 @@ namespace EmvTran
             get
             {
               
-               _conversionProvider.value.Trim();
+               _conversionProvider.value = _conversionProvider.value.Trim();
                 return _conversionProvider;
             }
 

@@ -1163,6 +1163,8 @@ namespace EmvTran
                    RequestObj.petrol_127.bIsExist = false;
                }
                #endregion
+               // A part that getStr could not read fails the conversion too.
+               if (!status.Equals(ErrorGlobal.SuccessStatus)) returnValue = false;
            }
            catch (Exception ex)
            {
@@ -1356,8 +1358,8 @@ namespace EmvTran
        private ConcurrentDictionary<FieldNumber, byte[]> checkResponseObj(ref byte[] bResponse, clsISO ResponseObj)
        {
            // Returns the raw bytes of each field present, keyed by field number, and may edit the
-           // bitmap bytes of bResponse in place. On an exception the entries collected so far are
-           // still returned, not null, and status and sException record the error.
+           // bitmap bytes of bResponse in place. On an exception it returns null, and status and
+           // sException record the error.
            ConcurrentDictionary<FieldNumber, byte[]> dicResult = new ConcurrentDictionary<FieldNumber, byte[]>();
            FieldNumber iCounter = (FieldNumber)(-1);
            try
@@ -1476,6 +1478,7 @@ namespace EmvTran
            {
                status = ErrorGlobal.GeneralError;
                sException = ex.Message;
+               return null;
            }
            return dicResult;
        }

@@ -184,9 +184,7 @@ namespace EmvTran
             get
             {
 
-                // Leading and trailing zeros are removed, so "0" reads as empty and "10" reads as
-                // "1".
-                _infoTranCode.value = _infoTranCode.value.Trim('0').Trim();
+                _infoTranCode.value = _infoTranCode.value.Trim();
                 return _infoTranCode;
             }
 

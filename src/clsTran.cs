@@ -235,6 +235,7 @@ namespace EmvTran
                 {
                     _outFile.Close();
                     _outFile.Dispose();
+                    _outFile = null;
                     status = 0;
                 }
             }
@@ -729,9 +730,8 @@ namespace EmvTran
                 // The bitmap is added last but keyed 1, so the loop below places it right after
                 // field 0.
                 dicFMsg.TryAdd(1, singleFieldInBits);
-                // Keys are consecutive from 0. If field 0 is absent, key 0 is missing and the
-                // Count-based loop stops before the last key.
-                for (int i = 0; i < dicFMsg.Count; i++)
+                // Keys run from 0 to indexField - 1; key 0 is missing when field 0 is absent.
+                for (int i = 0; i < indexField; i++)
                 {
                     if (dicFMsg.TryGetValue(i, out singleFieldInBits))
                     {

@@ -25,16 +25,17 @@ namespace EmvTran
             maxSize = 10;
             exception = "";
 
-            // Both parts are filled from the local clock at construction time, not at sending
-            // time.
+            // Both parts are filled from one reading of the local clock at construction time, not
+            // at sending time.
+            DateTime now = DateTime.Now;
             _transDate = new Field().Init(4,
-                                           DateTime.Now.ToString("MMdd"),
+                                           now.ToString("MMdd"),
                                            FieldType.Num,
                                            true,
                                            FieldNumber.First);
 
             _transTime = new Field().Init(6,
-                                            DateTime.Now.ToString("HHmmss"),
+                                            now.ToString("HHmmss"),
                                             FieldType.Num,
                                             true,
                                             FieldNumber.Second);

@@ -19,7 +19,7 @@ namespace EmvTranExample
             string folder = args[0], retailer = args[1];
             if (!GeneralFunction.checkRetailerNumber(ref retailer))
             {
-                Console.WriteLine("retailer number " + args[1] + " is not valid: its check digit is wrong or it is too short");
+                Console.WriteLine("retailer number " + args[1] + " is not valid: its check digit or its length is wrong");
                 return 1;
             }
 

@@ -107,5 +107,7 @@ public class DecodeTests
         clsConvertToISO converter = new clsConvertToISO();
         Assert.False(converter.convertToIso(ref message, ref iso));
         Assert.Contains("in field number", converter.sException);
+        // A message too short for its MTI.
+        Decode(new byte[] { 0x01 }, false);
     }
 }

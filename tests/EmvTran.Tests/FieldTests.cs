@@ -75,6 +75,12 @@ public class FieldTests
         rrn.value = "abcde";
         Assert.Equal("null", rrn.value);
         Assert.True(new Field().Init(4, "-1", FieldType.Num, FieldNumber._14, FixSize.unFix).isEmpty());
+        // A binary value given as byte values takes one byte a value, with or without a trailing comma.
+        Field bytes = new Field().Init(3, "", FieldType.Bin, FieldNumber._1, FixSize.fix);
+        bytes.value = "1,2,3";
+        Assert.Equal(new byte[] { 1, 2, 3 }, bytes.toByte(false, false, FixSize.fix));
+        bytes.value = "1,2,";
+        Assert.Equal(new byte[] { 1, 2 }, bytes.toByte(false, false, FixSize.fix));
     }
 
     [Fact]

@@ -201,10 +201,26 @@ public class RecordTests : IDisposable
     [Fact]
     public void AppendingToAMissingFolderFails()
     {
-        clsTran tran = new clsTran(Path.Combine(folder, "missing") + "\\trans.dat");
+        clsTran tran = new clsTran(folder + "\\trans.dat");
         tran.strRecord = Pack(Few("1500"));
         tran.addRecord();
+        Assert.Equal(0, tran.status);
+        // The same object, after a record went in, reports the failure too.
+        tran.folderName = Path.Combine(folder, "missing");
+        tran.addRecord();
         Assert.Equal(-4, tran.status);
+    }
+
+    [Fact]
+    public void AMessageWithoutAnMtiKeepsItsLastField()
+    {
+        clsISO iso = Few("1500");
+        byte[] whole = null, noMti = null;
+        Assert.True(Reader().decryptRecord(Pack(iso), ref whole));
+        iso.mti_00.bIsExist = false;
+        Assert.True(Reader().decryptRecord(Pack(iso), ref noMti));
+        // The same bitmap but its secondary-bitmap bit, and the same fields.
+        Assert.Equal(whole.Skip(3), noMti.Skip(1));
     }
 
     [Fact]
