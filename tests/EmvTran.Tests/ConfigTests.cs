@@ -2,7 +2,7 @@ using System.IO;
 using EmvTran;
 using Xunit;
 
-/// <summary>Job 7: the transaction file's name comes from the "TRAN" configuration entry.</summary>
+/// <summary>The transaction file's name comes from the "TRAN" configuration entry.</summary>
 public class ConfigTests
 {
     [Fact]

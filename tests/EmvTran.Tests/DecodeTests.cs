@@ -3,7 +3,7 @@ using System.Linq;
 using EmvTran;
 using Xunit;
 
-/// <summary>Job 6: raw messages, written byte by byte, decoded by clsConvertToISO.</summary>
+/// <summary>Raw messages, written byte by byte, decoded by clsConvertToISO.</summary>
 public class DecodeTests
 {
     static readonly byte[] Mti = { 0x01, 0x00 };

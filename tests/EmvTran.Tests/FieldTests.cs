@@ -3,7 +3,7 @@ using EmvTran;
 using ModelData;
 using Xunit;
 
-/// <summary>Jobs 8 and 9: retailer numbers, and one field or composite rendered.</summary>
+/// <summary>Retailer numbers, and one field or composite rendered.</summary>
 public class FieldTests
 {
     [Fact]

@@ -7,7 +7,7 @@ using ModelData;
 using Xunit;
 
 /// <summary>
-/// Jobs 1-5: records packed by convertFromIso, kept in a transaction file through the encryption
+/// Records packed by convertFromIso, kept in a transaction file through the encryption
 /// stand-in, and read back into clsISO objects.
 /// </summary>
 public class RecordTests : IDisposable
