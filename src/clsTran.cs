@@ -311,18 +311,17 @@ namespace EmvTran
             try
             {
                 bResponse = null;
-                bool bOS = false;
-                clsISO tempIso = new clsISO();
+                bool bKeepPan = false;
                 // A caller object with ashReason_60.maxSize == 0 turns off card-number masking.
                 // The object is still replaced by a new one.
-                if (RequestObj != null && RequestObj.ashReason_60.maxSize == 0) bOS = true;
-                RequestObj = tempIso; //reset the object =>seperate objects                        
+                if (RequestObj != null && RequestObj.ashReason_60.maxSize == 0) bKeepPan = true;
+                RequestObj = new clsISO(); //reset the object =>seperate objects                        
 
 
                 read(ref originalRecord, ref bResponse);
 
                 if (!status.Equals(0)) return status;
-                convertToIso(ref bResponse, ref RequestObj, bOS);
+                convertToIso(ref bResponse, ref RequestObj, bKeepPan);
                 if (!status.Equals(0)) return status;
                 status = 0;
             }
@@ -343,9 +342,7 @@ namespace EmvTran
             try
             {
                 bResponse = null;
-                clsISO tempIso = new clsISO();
-                bool bOS = false;
-                RequestObj = tempIso; //reset the object =>seperate objects                        
+                RequestObj = new clsISO(); //reset the object =>seperate objects                        
 
                 status = 0;
                 if (originalRecord == null || originalRecord.Trim().Equals(""))
@@ -354,7 +351,7 @@ namespace EmvTran
                     return 1;
                 }
                 if (!decryptRecord(originalRecord, ref bResponse)) return -16;
-                if (convertToIso(ref bResponse, ref RequestObj, bOS) != 0) return -13;
+                if (convertToIso(ref bResponse, ref RequestObj, false) != 0) return -13;
                 status = 0;
             }
             catch (Exception exc)
@@ -377,33 +374,32 @@ namespace EmvTran
             bool result = true;
             try
             {
-                byte[] tempby = Convert.FromBase64String(originalRecord);
+                byte[] recordBytes = Convert.FromBase64String(originalRecord);
                 for (int i = 0; i < 23; i++)
                 {
-                    if (tempby[i] < 48 || tempby[i] > 57)
+                    if (recordBytes[i] < 48 || recordBytes[i] > 57)
                     {
-                        bResponse = tempby;
+                        bResponse = recordBytes;
                         return result;
                     }
                 }
 
-                byte[] rb = new byte[tempby.Length - 23];
-                Array.Copy(tempby, 23, rb, 0, tempby.Length - 23);
+                byte[] encrypted = new byte[recordBytes.Length - 23];
+                Array.Copy(recordBytes, 23, encrypted, 0, recordBytes.Length - 23);
 
-                string key = retailerNum;
                 // The native key buffer is 33 bytes. retailerNum's UTF-8 bytes go at offset 0,
                 // then the 23 uid bytes are copied over offset 10..32. Example: a 10-character
                 // retailerNum fills bytes 0..9 and the uid fills the rest exactly. Any retailer
                 // bytes past 10 are overwritten by the uid, and more than 33 bytes throws.
-                byte[] tempdata = new byte[33];
-                byte[] tempby1 = Encoding.UTF8.GetBytes(key);
-                Array.Copy(tempby1, tempdata, tempby1.Length);
+                byte[] keyBytes = new byte[33];
+                byte[] retailerBytes = Encoding.UTF8.GetBytes(retailerNum);
+                Array.Copy(retailerBytes, keyBytes, retailerBytes.Length);
 
-                Array.Copy(tempby, 0, tempdata, 10, 23);//uid
+                Array.Copy(recordBytes, 0, keyBytes, 10, 23);//uid
 
-                byte[] tempres = new byte[tempby.Length];
+                byte[] decrypted = new byte[recordBytes.Length];
                 int resLen = 0;
-                int result1;
+                int nativeResult;
 
                 // All native OpenT/KeepT calls in the process share this one lock object, so they
                 // run one at a time.
@@ -415,7 +411,7 @@ namespace EmvTran
                     {
                         try
                         {
-                            result1 = BindingDll64.OpenT(rb, rb.Length, tempres, ref resLen, tempdata, tempdata.Length, new byte[1]);
+                            nativeResult = BindingDll64.OpenT(encrypted, encrypted.Length, decrypted, ref resLen, keyBytes, keyBytes.Length, new byte[1]);
                         }
                         catch (Exception exc)
                         {
@@ -444,7 +440,7 @@ namespace EmvTran
                     {
                         try
                         {
-                            result1 = BindingDll.OpenT(rb, rb.Length, tempres, ref resLen, tempdata, tempdata.Length, new byte[1]);
+                            nativeResult = BindingDll.OpenT(encrypted, encrypted.Length, decrypted, ref resLen, keyBytes, keyBytes.Length, new byte[1]);
                         }
                         catch (Exception exc)
                         {
@@ -472,14 +468,14 @@ namespace EmvTran
                 if (resLen == 0)
                 {
                     if (status.Equals(0)) status = -16;
-                    sException = Encoding.ASCII.GetString(tempdata);
+                    sException = Encoding.ASCII.GetString(keyBytes);
 
                     result = false;
                 }
                 else
                 {
                     bResponse = new byte[resLen];
-                    Array.Copy(tempres, bResponse, resLen);
+                    Array.Copy(decrypted, bResponse, resLen);
                 }
             }
             catch (Exception exc)
@@ -508,8 +504,8 @@ namespace EmvTran
                 if (bTran == null) return result;
                 // The output buffer gets 100 bytes of headroom over the input, for the native
                 // routine to write into.
-                byte[] tempres = new byte[bTran.Length + 100];
-                int result1 = -1;
+                byte[] encrypted = new byte[bTran.Length + 100];
+                int nativeResult = -1;
 
                 lock (typeof(int))
                 {
@@ -517,7 +513,7 @@ namespace EmvTran
                     {
                         try
                         {
-                            result1 = BindingDll64.KeepT(bTran, bTran.Length, tempres, ref resLen, encKey, encKey.Length, new byte[1]);
+                            nativeResult = BindingDll64.KeepT(bTran, bTran.Length, encrypted, ref resLen, encKey, encKey.Length, new byte[1]);
                         }
                         catch (Exception exc)
                         {
@@ -541,7 +537,7 @@ namespace EmvTran
                     {
                         try
                         {
-                            result1 = BindingDll.KeepT(bTran, bTran.Length, tempres, ref resLen, encKey, encKey.Length, new byte[1]);
+                            nativeResult = BindingDll.KeepT(bTran, bTran.Length, encrypted, ref resLen, encKey, encKey.Length, new byte[1]);
                         }
                         catch (Exception exc)
                         {
@@ -562,7 +558,7 @@ namespace EmvTran
                         }
                     }
                 }
-                if (result1 < 0)
+                if (nativeResult < 0)
                 {
                     if (status.Equals(0)) status = -411;
                     return result;
@@ -571,11 +567,11 @@ namespace EmvTran
                 // The buffer is sized for a 23-byte uid prefix, which is the prefix decryptRecord
                 // strips. The uid must be 23 UTF-8 bytes, all digits, for the record to be
                 // decrypted on read.
-                byte[] newBresp = new byte[resLen + 23];
+                byte[] recordBytes = new byte[resLen + 23];
                 byte[] bUid = Encoding.UTF8.GetBytes(uid);
-                Array.Copy(bUid, newBresp, bUid.Length);
-                Array.Copy(tempres, 0, newBresp, bUid.Length, resLen);
-                result = Convert.ToBase64String(newBresp);
+                Array.Copy(bUid, recordBytes, bUid.Length);
+                Array.Copy(encrypted, 0, recordBytes, bUid.Length, resLen);
+                result = Convert.ToBase64String(recordBytes);
             }
             catch (Exception exc)
             {
@@ -642,23 +638,22 @@ namespace EmvTran
             }
         }
         /// <summary>
-        /// Decodes the bytes into a fresh clsISO that replaces the caller's object. Unless bOS is
-        /// set, the card number in pan_02 is masked with '*'. Returns 0 on success. A decode
+        /// Decodes the bytes into a fresh clsISO that replaces the caller's object. Unless bKeepPan
+        /// is set, the card number in pan_02 is masked with '*'. Returns 0 on success. A decode
         /// failure gives -13 and copies the converter's message; an exception gives -1.
         /// </summary>
-        private int convertToIso(ref byte[] bResponse, ref clsISO RequestObj, bool bOS)
+        private int convertToIso(ref byte[] bResponse, ref clsISO RequestObj, bool bKeepPan)
         {
             try
             {
                 clsConvertToISO convToIso = new clsConvertToISO();
-                clsISO resIso = new clsISO();
-                Ge f = new Ge();
-                RequestObj = resIso;
+                Ge masker = new Ge();
+                RequestObj = new clsISO();
                 if (convToIso.convertToIso(ref bResponse, ref RequestObj))
                 {
-                    if (!bOS)
+                    if (!bKeepPan)
                     {
-                        RequestObj.pan_02.value = f.maskPan(RequestObj.pan_02.value, '*');
+                        RequestObj.pan_02.value = masker.maskPan(RequestObj.pan_02.value, '*');
                     }
                     status = 0;
                     return 0;
@@ -691,7 +686,6 @@ namespace EmvTran
             {
                 // 16 bytes give 128 bitmap bits, one per field number 1..128.
                 byte[] singleFieldInBits = new byte[16];
-                byte[] msgLen = new byte[0];
 
                 // Nonpublic instance fields of clsISO, in the order reflection returns them. The
                 // encoded order and the bitmap both follow this order.
@@ -733,10 +727,9 @@ namespace EmvTran
                 // Keys run from 0 to indexField - 1; key 0 is missing when field 0 is absent.
                 for (int i = 0; i < indexField; i++)
                 {
-                    if (dicFMsg.TryGetValue(i, out singleFieldInBits))
+                    if (dicFMsg.TryGetValue(i, out byte[] fieldBytes))
                     {
-                        IEnumerable<byte> combinedArr = result.Concat(singleFieldInBits);
-                        result = combinedArr.Cast<byte>().ToArray();
+                        result = result.Concat(fieldBytes).ToArray();
                     }
                 }
                 strRecord = prepareRecord(result, RequestObj.retailer_41.value, RequestObj.messageSpecs_59.uid.value);
@@ -756,10 +749,10 @@ namespace EmvTran
         /// </summary>
         private void updateBitMap(ref byte[] bitMap, FieldNumber pos)
         {
-            int indexPhone = (int)pos;
-            indexPhone--;
-            int indexByte = indexPhone / 8;
-            int indexWithinByte = 7 - (indexPhone % 8);
+            int indexBit = (int)pos;
+            indexBit--;
+            int indexByte = indexBit / 8;
+            int indexWithinByte = 7 - (indexBit % 8);
             int placeInWord = Convert.ToInt32(Math.Pow(2, indexWithinByte));
             bitMap[indexByte] += Convert.ToByte(placeInWord);
         }
@@ -780,88 +773,88 @@ namespace EmvTran
                 switch (field.FieldType.Name)
                 {
                     case "Field":
-                        value = ((Field)(object)temp).ToByte((Field)(object)temp, ((Field)(object)temp).GetType(), field, RequestObj, ((Field)(object)temp).fixSize, ((Field)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((Field)(object)temp).fixSize;
+                        value = temp.ToByte((Field)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsTransDateTime":
-                        value = ((clsTransDateTime)(object)temp).ToByte((clsTransDateTime)(object)temp, ((clsTransDateTime)(object)temp).GetType(), field, RequestObj, ((clsTransDateTime)(object)temp).fixSize, ((clsTransDateTime)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsTransDateTime)(object)temp).fixSize;
+                        value = temp.ToByte((clsTransDateTime)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsConversionRate":
-                        value = ((clsConversionRate)(object)temp).ToByte((clsConversionRate)(object)temp, ((clsConversionRate)(object)temp).GetType(), field, RequestObj, ((clsConversionRate)(object)temp).fixSize, ((clsConversionRate)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsConversionRate)(object)temp).fixSize;
+                        value = temp.ToByte((clsConversionRate)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsSystemTraceNo":
-                        value = ((clsSystemTraceNo)(object)temp).ToByte((clsSystemTraceNo)(object)temp, ((clsSystemTraceNo)(object)temp).GetType(), field, RequestObj, ((clsSystemTraceNo)(object)temp).fixSize, ((clsSystemTraceNo)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsSystemTraceNo)(object)temp).fixSize;
+                        value = temp.ToByte((clsSystemTraceNo)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsPosEntryMode":
-                        value = ((clsPosEntryMode)(object)temp).ToByte((clsPosEntryMode)(object)temp, ((clsPosEntryMode)(object)temp).GetType(), field, RequestObj, ((clsPosEntryMode)(object)temp).fixSize, ((clsPosEntryMode)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsPosEntryMode)(object)temp).fixSize;
+                        value = temp.ToByte((clsPosEntryMode)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsAuthCode":
-                        value = ((clsAuthCode)(object)temp).ToByte((clsAuthCode)(object)temp, ((clsAuthCode)(object)temp).GetType(), field, RequestObj, ((clsAuthCode)(object)temp).fixSize, ((clsAuthCode)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsAuthCode)(object)temp).fixSize;
+                        value = temp.ToByte((clsAuthCode)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsDspMessages":
-                        value = ((clsDspMessages)(object)temp).ToByte((clsDspMessages)(object)temp, ((clsDspMessages)(object)temp).GetType(), field, RequestObj, ((clsDspMessages)(object)temp).fixSize, ((clsDspMessages)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsDspMessages)(object)temp).fixSize;
+                        value = temp.ToByte((clsDspMessages)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsAdditionalData":
-                        value = ((clsAdditionalData)(object)temp).ToByte((clsAdditionalData)(object)temp, ((clsAdditionalData)(object)temp).GetType(), field, RequestObj, ((clsAdditionalData)(object)temp).fixSize, ((clsAdditionalData)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsAdditionalData)(object)temp).fixSize;
+                        value = temp.ToByte((clsAdditionalData)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsSecurity":
-                        value = ((clsSecurity)(object)temp).ToByte((clsSecurity)(object)temp, ((clsSecurity)(object)temp).GetType(), field, RequestObj, ((clsSecurity)(object)temp).fixSize, ((clsSecurity)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsSecurity)(object)temp).fixSize;
+                        value = temp.ToByte((clsSecurity)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsAdditionalAmounts":
-                        value = ((clsAdditionalAmounts)(object)temp).ToByte((clsAdditionalAmounts)(object)temp, ((clsAdditionalAmounts)(object)temp).GetType(), field, RequestObj, ((clsAdditionalAmounts)(object)temp).fixSize, ((clsAdditionalAmounts)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsAdditionalAmounts)(object)temp).fixSize;
+                        value = temp.ToByte((clsAdditionalAmounts)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsCreditTerms":
-                        value = ((clsCreditTerms)(object)temp).ToByte((clsCreditTerms)(object)temp, ((clsCreditTerms)(object)temp).GetType(), field, RequestObj, ((clsCreditTerms)(object)temp).fixSize, ((clsCreditTerms)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsCreditTerms)(object)temp).fixSize;
+                        value = temp.ToByte((clsCreditTerms)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsSpecialPaymentTerms":
-                        value = ((clsSpecialPaymentTerms)(object)temp).ToByte((clsSpecialPaymentTerms)(object)temp, ((clsSpecialPaymentTerms)(object)temp).GetType(), field, RequestObj, ((clsSpecialPaymentTerms)(object)temp).fixSize, ((clsSpecialPaymentTerms)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsSpecialPaymentTerms)(object)temp).fixSize;
+                        value = temp.ToByte((clsSpecialPaymentTerms)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsMessageSpecs":
-                        value = ((clsMessageSpecs)(object)temp).ToByte((clsMessageSpecs)(object)temp, ((clsMessageSpecs)(object)temp).GetType(), field, RequestObj, ((clsMessageSpecs)(object)temp).fixSize, ((clsMessageSpecs)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsMessageSpecs)(object)temp).fixSize;
+                        value = temp.ToByte((clsMessageSpecs)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsPosData":
-                        value = ((clsPosData)(object)temp).ToByte((clsPosData)(object)temp, ((clsPosData)(object)temp).GetType(), field, RequestObj, ((clsPosData)(object)temp).fixSize, ((clsPosData)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsPosData)(object)temp).fixSize;
+                        value = temp.ToByte((clsPosData)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsOriginalData":
-                        value = ((clsOriginalData)(object)temp).ToByte((clsOriginalData)(object)temp, ((clsOriginalData)(object)temp).GetType(), field, RequestObj, ((clsOriginalData)(object)temp).fixSize, ((clsOriginalData)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsOriginalData)(object)temp).fixSize;
+                        value = temp.ToByte((clsOriginalData)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsRavSapakMutav":
-                        value = ((clsRavSapakMutav)(object)temp).ToByte((clsRavSapakMutav)(object)temp, ((clsRavSapakMutav)(object)temp).GetType(), field, RequestObj, ((clsRavSapakMutav)(object)temp).fixSize, ((clsRavSapakMutav)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsRavSapakMutav)(object)temp).fixSize;
+                        value = temp.ToByte((clsRavSapakMutav)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsSpecialInfo":
-                        value = ((clsSpecialInfo)(object)temp).ToByte((clsSpecialInfo)(object)temp, ((clsSpecialInfo)(object)temp).GetType(), field, RequestObj, ((clsSpecialInfo)(object)temp).fixSize, ((clsSpecialInfo)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsSpecialInfo)(object)temp).fixSize;
+                        value = temp.ToByte((clsSpecialInfo)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsSoftwareDetails":
-                        value = ((clsSoftwareDetails)(object)temp).ToByte((clsSoftwareDetails)(object)temp, ((clsSoftwareDetails)(object)temp).GetType(), field, RequestObj, ((clsSoftwareDetails)(object)temp).fixSize, ((clsSoftwareDetails)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsSoftwareDetails)(object)temp).fixSize;
+                        value = temp.ToByte((clsSoftwareDetails)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsTestFields":
-                        value = ((clsTestFields)(object)temp).ToByte((clsTestFields)(object)temp, ((clsTestFields)(object)temp).GetType(), field, RequestObj, ((clsTestFields)(object)temp).fixSize, ((clsTestFields)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsTestFields)(object)temp).fixSize;
+                        value = temp.ToByte((clsTestFields)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsAvs":
-                        value = ((clsAvs)(object)temp).ToByte((clsAvs)(object)temp, ((clsAvs)(object)temp).GetType(), field, RequestObj, ((clsAvs)(object)temp).fixSize, ((clsAvs)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsAvs)(object)temp).fixSize;
+                        value = temp.ToByte((clsAvs)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                     case "clsPetrol":
-                        value = ((clsPetrol)(object)temp).ToByte((clsPetrol)(object)temp, ((clsPetrol)(object)temp).GetType(), field, RequestObj, ((clsPetrol)(object)temp).fixSize, ((clsPetrol)(object)temp).clsType, ref sStrValue);
-                        fixSize = ((clsPetrol)(object)temp).fixSize;
+                        value = temp.ToByte((clsPetrol)temp, temp.GetType(), field, RequestObj, temp.fixSize, temp.clsType, ref sStrValue);
+                        fixSize = temp.fixSize;
                         break;
                 }
             }
