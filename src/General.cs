@@ -265,7 +265,7 @@ namespace EmvTran
         /// </summary>
         public int getLenToRead(byte[] bResponse, FixSize bFixSize, FieldType t, int maxSize, FieldKind kind, ref int size, ref bool bIsCompress, ref int iPos)
         {
-            int num = 0;
+            int len = 0;
             try
             {
                 if (bFixSize.Equals(FixSize.BYTE))
@@ -282,38 +282,37 @@ namespace EmvTran
                     }
                     else
                         size = maxSize;
-                    num = maxSize;
+                    len = maxSize;
                 }
                 else
                 {
-                    int num2;
                     // The prefix byte is decoded as two BCD digits, for example 0x37 gives 37.
-                    num2 = ((bResponse[iPos] / 0x10) * 10) + (bResponse[iPos] % 0x10);
+                    int prefixLen = ((bResponse[iPos] / 0x10) * 10) + (bResponse[iPos] % 0x10);
                     iPos++;
                     // A maximum above 99 needs a four-digit prefix, which is two bytes: 0x01 0x25
                     // gives 125.
                     if (maxSize > 99)
                     {
-                        num2 *= 100;
-                        num2 += ((bResponse[iPos] / 0x10) * 10) + (bResponse[iPos] % 0x10);
+                        prefixLen *= 100;
+                        prefixLen += ((bResponse[iPos] / 0x10) * 10) + (bResponse[iPos] % 0x10);
                         iPos++;
                     }
                     if (t.Equals(FieldType.BCD) || kind.Equals(FieldKind.COMPRESS1))
                     {
-                        if ((num2 % 2) == 1)
-                            size = (num2 + 1) / 2;
+                        if ((prefixLen % 2) == 1)
+                            size = (prefixLen + 1) / 2;
                         else
-                            size = num2 / 2;
+                            size = prefixLen / 2;
                     }
                     else
-                        size = num2;
+                        size = prefixLen;
                     if (t.Equals(FieldType.BCD) || kind.Equals(FieldKind.COMPRESS1) || kind.Equals(FieldKind.COMPRESS2))
                         bIsCompress = true;
                     // With COMPRESS2, text is carried as two hex nibbles per character, so the
                     // returned length is doubled to count nibbles.
                     if (kind.Equals(FieldKind.COMPRESS2) && (t.Equals(FieldType.ASC) || t.Equals(FieldType.CP1255) || t.Equals(FieldType.CP862)))
-                        num2 *= 2;
-                    num = num2;
+                        prefixLen *= 2;
+                    len = prefixLen;
                 }
             }
             catch (Exception exception)
@@ -321,7 +320,7 @@ namespace EmvTran
                 this._exception = exception.Message;
                 this._result = 100;
             }
-            return num;
+            return len;
         }
 
         /// <summary>
@@ -335,7 +334,7 @@ namespace EmvTran
             {
                 bArray = new byte[arrLen];
                 int index = 0;
-                int num2;
+                int i;
                 // This bounds check returns -4 before reading, so a short buffer produces a
                 // readable message instead of an index exception.
                 if (bResponse.Length < (iPos + size))
@@ -346,16 +345,16 @@ namespace EmvTran
                 }
                 if (bIsCompress)
                 {
-                    for (num2 = 0; num2 < size; num2++, iPos++)
+                    for (i = 0; i < size; i++, iPos++)
                     {
                         // A plain odd-length BCD value is left-padded with one zero nibble, so the
                         // high nibble of the first byte is dropped: 3 digits from 0x01 0x23 give
                         // 1,2,3.
-                        if (num2 > 0 || (arrLen % 2) == 0 || kind.Equals(FieldKind.COMPRESS1) || kind.Equals(FieldKind.COMPRESS2))
+                        if (i > 0 || (arrLen % 2) == 0 || kind.Equals(FieldKind.COMPRESS1) || kind.Equals(FieldKind.COMPRESS2))
                             bArray[index++] = (byte)(bResponse[iPos] / 0x10);
                         // A COMPRESS odd-length value is padded on the right instead, so the low
                         // nibble of the last byte is skipped.
-                        if ((num2 == (size - 1)) && (kind.Equals(FieldKind.COMPRESS1) || kind.Equals(FieldKind.COMPRESS2)) && (arrLen % 2) != 0)
+                        if ((i == (size - 1)) && (kind.Equals(FieldKind.COMPRESS1) || kind.Equals(FieldKind.COMPRESS2)) && (arrLen % 2) != 0)
                         {
                             iPos++;
                             break;
@@ -365,11 +364,11 @@ namespace EmvTran
                 }
                 else
                 {
-                    num2 = 0;
-                    while (num2 < size)
+                    i = 0;
+                    while (i < size)
                     {
                         bArray[index++] = bResponse[iPos];
-                        num2++;
+                        i++;
                         iPos++;
                     }
                 }
@@ -420,42 +419,39 @@ namespace EmvTran
                 int end = iPos + size;
                 while (iPos < end)
                 {
-                    int num4;
                     // Each tag header is 2 BCD bytes, which give 4 digits: a letter code, a digit
                     // and a two-digit length.
-                    byte[] buffer2 = this.readByteFromArray(bResponse, true, 2, 4, FieldKind.PLAIN, ref iPos);
-                    if (buffer2 == null)
+                    byte[] tagHeader = this.readByteFromArray(bResponse, true, 2, 4, FieldKind.PLAIN, ref iPos);
+                    if (tagHeader == null)
                     {
                         return null;
                     }
                     // Adding 0x37 turns the value 10 into 'A', so the digits 10 and 1 form the tag
                     // key "A1".
-                    string key = System.Convert.ToChar((int)(buffer2[0] + 0x37)).ToString() + buffer2[1].ToString();
-                    num4 = (System.Convert.ToInt32(buffer2[2]) * 10) + System.Convert.ToInt32(buffer2[3]);
+                    string key = System.Convert.ToChar(tagHeader[0] + 0x37).ToString() + tagHeader[1].ToString();
+                    int subFieldLen = (System.Convert.ToInt32(tagHeader[2]) * 10) + System.Convert.ToInt32(tagHeader[3]);
                     if (dic.TryGetValue(key, out field))
                     {
                         if (field.type.Equals(FieldType.BCD))
                             bIsCompress = true;
                         else
                             bIsCompress = false;
-                        byte[] buffer3 = this.readByteFromArray(bResponse, bIsCompress, num4, field.maxSize, FieldKind.PLAIN, ref iPos);
-                        if (buffer3 == null)
+                        byte[] subFieldValue = this.readByteFromArray(bResponse, bIsCompress, subFieldLen, field.maxSize, FieldKind.PLAIN, ref iPos);
+                        if (subFieldValue == null)
                         {
                             return null;
                         }
                         // The length digits in the header are replaced with the sub-field's
                         // maximum size, so the output header holds the declared size and not the
                         // length on the wire.
-                        buffer2[2] = System.Convert.ToByte(field.maxSize / 10);
-                        buffer2[3] = System.Convert.ToByte(field.maxSize % 10);
-                        buffer = (from b in Enumerable.Concat<byte>(buffer, buffer2)
-                            select b).ToArray<byte>();
-                        buffer = (from b in Enumerable.Concat<byte>(buffer, buffer3)
-                            select b).ToArray<byte>();
+                        tagHeader[2] = System.Convert.ToByte(field.maxSize / 10);
+                        tagHeader[3] = System.Convert.ToByte(field.maxSize % 10);
+                        buffer = buffer.Concat(tagHeader).ToArray();
+                        buffer = buffer.Concat(subFieldValue).ToArray();
                         continue;
                     }
                     // An unknown tag is skipped by advancing iPos by its stated length.
-                    iPos += num4;
+                    iPos += subFieldLen;
                 }
                 return buffer;
             }
@@ -508,7 +504,7 @@ namespace EmvTran
             Field field = new Field();
             byte[] b = null;
             byte[] sourceArray = new byte[0];
-            int length = 0;
+            int prefixLength = 0;
             string s = "";
             sStrValue = "";
             try
@@ -527,31 +523,23 @@ namespace EmvTran
                 {
                     bIsCompress = false;
                     field = (Field)fieldInfo.GetValue(RequestObj);
-                    // COMPRESS2 values get their own BCD length prefix, and length records its
-                    // byte size so getLen can subtract it.
+                    // COMPRESS2 values get their own BCD length prefix, and prefixLength records
+                    // its byte size so getLen can subtract it.
                     if (field.kind.Equals(FieldKind.COMPRESS2))
                     {
                         sourceArray = field.toByte(true, bIsCompress, FixSize.BYTE);
-                        int num2 = sourceArray.Length;
-
-                        string str2;
-                        byte[] array;
+                        string sLen;
                         if (this._maxSize > 99)
                         {
-                            str2 = num2.ToString().PadLeft(4, '0');
-                            array = new byte[2];
+                            sLen = sourceArray.Length.ToString().PadLeft(4, '0');
+                            prefixLength = 2;
                         }
                         else
                         {
-                            str2 = num2.ToString().PadLeft(2, '0');
-                            array = new byte[1];
+                            sLen = sourceArray.Length.ToString().PadLeft(2, '0');
+                            prefixLength = 1;
                         }
-                        length = array.Length;
-                        // array is replaced here, so only its length from above is kept and used
-                        // as the prefix size.
-                        array = field.convertToByteArr("", "", str2, FieldType.BCD);
-                        sourceArray = (from x in Enumerable.Concat<byte>(array, sourceArray)
-                            select x).ToArray<byte>();
+                        sourceArray = field.convertToByteArr("", "", sLen, FieldType.BCD).Concat(sourceArray).ToArray();
                     }
                     else
                     {
@@ -579,8 +567,7 @@ namespace EmvTran
                                 else
                                 {
                                     b = field.toByte(true, bIsCompress, bFixSize);
-                                    sourceArray = (from x in Enumerable.Concat<byte>(sourceArray, b)
-                                        select x).ToArray<byte>();
+                                    sourceArray = sourceArray.Concat(b).ToArray();
                                     s = s + field.value;
                                 }
                             }
@@ -603,28 +590,23 @@ namespace EmvTran
                     {
                         // Variable composites get a prefix that counts packed bytes, with 2
                         // digits, or 4 when the maximum is above 99.
-                        int num4 = sourceArray.Length;
-                        string str3;
-                        byte[] buffer3;
+                        string sLen;
                         if (this._maxSize > 99)
                         {
-                            str3 = num4.ToString().PadLeft(4, '0');
-                            buffer3 = new byte[2];
+                            sLen = sourceArray.Length.ToString().PadLeft(4, '0');
+                            prefixLength = 2;
                         }
                         else
                         {
-                            str3 = num4.ToString().PadLeft(2, '0');
-                            buffer3 = new byte[1];
+                            sLen = sourceArray.Length.ToString().PadLeft(2, '0');
+                            prefixLength = 1;
                         }
-                        length = buffer3.Length;
-                        buffer3 = field.convertToByteArr("", "", str3, FieldType.BCD);
-                        sourceArray = (from x in Enumerable.Concat<byte>(buffer3, sourceArray)
-                            select x).ToArray<byte>();
+                        sourceArray = field.convertToByteArr("", "", sLen, FieldType.BCD).Concat(sourceArray).ToArray();
                     }
                 }
                 int fieldIndex = (int)c.BaseType.GetField("_fieldIndex", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(O);
                 // The prefix bytes are excluded so that only the payload is compared with maxSize.
-                int len = this.getLen(c, field.type, this.clsType, sourceArray, s, field.kind, bFixSize) - length;
+                int len = this.getLen(c, field.type, this.clsType, sourceArray, s, field.kind, bFixSize) - prefixLength;
                 if (bFixSize.Equals(FixSize.BYTE))
                 {
                     // Fixed fields must match maxSize exactly, while variable fields may only be
