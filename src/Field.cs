@@ -559,7 +559,6 @@ namespace EmvTran
             // Tag and length are hex digits packed two per byte, so an odd total length drops its
             // last digit.
             byte[] bByteTag = new byte[(sTag.Length + sLen.Length) / 2];
-            IEnumerable<byte> All;
             int indx = 0;
 
 
@@ -570,14 +569,14 @@ namespace EmvTran
                 //Tag Convert
                 if (!sTag.Trim().Equals(""))
                 {
-                    int iPas = 0;
-                    int iTmp = 0;
+                    int iHigh = 0;
+                    int iLow = 0;
                     for (int iTag = 0; iTag < sTag.Length - 1; iTag += 2)
                     {
-                        iPas = convertCharToInt32(sTag.Substring(iTag, 1));
-                        iTmp = convertCharToInt32(sTag.Substring(iTag + 1, 1));
+                        iHigh = convertCharToInt32(sTag.Substring(iTag, 1));
+                        iLow = convertCharToInt32(sTag.Substring(iTag + 1, 1));
                         // Each pair of hex digits becomes one byte, e.g. "B1" gives 11*16+1 = 177.
-                        bByteTag[indx++] = Convert.ToByte(iPas * 16 + iTmp);
+                        bByteTag[indx++] = Convert.ToByte(iHigh * 16 + iLow);
 
                     }
                 }
@@ -585,16 +584,16 @@ namespace EmvTran
 
                 if (t.Equals(FieldType.AN) || t.Equals(FieldType.ANS) || t.Equals(FieldType.AS))
                 {
-                    byte[] result1 = Encoding.Unicode.GetBytes(s);
+                    byte[] unicodeBytes = Encoding.Unicode.GetBytes(s);
                     // Text is re-encoded from UTF-16 to code page 28598, one byte per character.
-                    bRet = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(28598), result1);
+                    bRet = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding(28598), unicodeBytes);
                 }
 
 
                 if (t.Equals(FieldType.Num))
                 {
-                    int iPas = 0;
-                    int iTmp = 0;
+                    int iHigh = 0;
+                    int iLow = 0;
                     int indx1 = 0;
 
                     // Numeric values are packed two digits per byte. The caller makes the length
@@ -603,10 +602,10 @@ namespace EmvTran
                     for (int i = 0; i < s.Length - 1; i += 2)
                     {
 
-                        iPas = convertCharToInt32(s.Substring(i, 1));
-                        iTmp = convertCharToInt32(s.Substring(i + 1, 1));
+                        iHigh = convertCharToInt32(s.Substring(i, 1));
+                        iLow = convertCharToInt32(s.Substring(i + 1, 1));
 
-                        bRet[indx1++] = Convert.ToByte(iPas * 16 + iTmp);
+                        bRet[indx1++] = Convert.ToByte(iHigh * 16 + iLow);
                     }
 
 
@@ -621,8 +620,7 @@ namespace EmvTran
                 // The tag and length bytes are prefixed only when at least one pair was written.
                 if (indx > 0)
                 {
-                    All = bByteTag.Concat(bRet);
-                    bRet = All.Cast<byte>().ToArray();
+                    bRet = bByteTag.Concat(bRet).ToArray();
                 }
 
 
