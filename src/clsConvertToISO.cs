@@ -86,7 +86,7 @@ namespace EmvTran
 
            try
            {
-               Ge NewObj = new Ge();
+               Ge masker = new Ge();
                byte[] outT = null;
                ConcurrentDictionary<FieldNumber, byte[]> dic = new ConcurrentDictionary<FieldNumber, byte[]>();
                ConcurrentDictionary<int, int> dicSubfield = new ConcurrentDictionary<int, int>();
@@ -330,7 +330,7 @@ namespace EmvTran
                    RequestObj.track2Data_35.value = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields);
                    // Track 2 is masked right after it is read, so the unmasked value is never left
                    // in RequestObj.
-                   RequestObj.track2Data_35.value = NewObj.maskTrack2(RequestObj.track2Data_35.value);
+                   RequestObj.track2Data_35.value = masker.maskTrack2(RequestObj.track2Data_35.value);
                }
                else
                {
@@ -1372,17 +1372,17 @@ namespace EmvTran
                status = ErrorGlobal.SuccessStatus;
                Assembly a = System.Reflection.Assembly.Load("EmvTran");
                Type t = a.GetType("EmvTran.clsISO");
-               FieldInfo[] pass = t.GetFields(BindingFlags.NonPublic | BindingFlags.Instance);
+               FieldInfo[] fields = t.GetFields(BindingFlags.NonPublic | BindingFlags.Instance);
                ConcurrentDictionary<FieldNumber, int> dicFieldInfoIndex = new ConcurrentDictionary<FieldNumber, int>();// save the index of Field                   
                FieldNumber f;
                int iIndex = 0;
                // This maps each clsISO field number to its position in the reflection array. The
-               // position is later used to index pass, so it assumes GetFields returns members in
-               // the same order on each call. If two members share a fieldIndex, only the first is
-               // kept by TryAdd.
-               for (int i = 0; i < pass.Length; i++)
+               // position is later used to index fields, so it assumes GetFields returns members
+               // in the same order on each call. If two members share a fieldIndex, only the first
+               // is kept by TryAdd.
+               for (int i = 0; i < fields.Length; i++)
                {
-                   f = ((General)pass[i].GetValue(ResponseObj)).fieldIndex;
+                   f = ((General)fields[i].GetValue(ResponseObj)).fieldIndex;
                    dicFieldInfoIndex.TryAdd(f, iIndex);
                    iIndex++;
                }
@@ -1391,7 +1391,7 @@ namespace EmvTran
                // first check the mti - messege type indificator - 4 byte
                if (dicFieldInfoIndex.TryGetValue(FieldNumber._0, out iIndex))
                {
-                   outT = getField(FieldNumber._0, ResponseObj, bResponse, pass[iIndex], ref pos);
+                   outT = getField(FieldNumber._0, ResponseObj, bResponse, fields[iIndex], ref pos);
                    dicResult.TryAdd(FieldNumber._0, outT);
                    // The second MTI byte decides the extended mode. The raw byte value 5 is
                    // compared, not the character '5'. Extended mode only affects which fields are
@@ -1406,7 +1406,7 @@ namespace EmvTran
                // first check the bitmap - open field 
                if (dicFieldInfoIndex.TryGetValue(FieldNumber._1, out iIndex))
                {
-                   arrFieldBitmap = getField(FieldNumber._1, ResponseObj, bResponse, pass[iIndex], ref pos);
+                   arrFieldBitmap = getField(FieldNumber._1, ResponseObj, bResponse, fields[iIndex], ref pos);
                    //Set second bit map as zeros if the first is not extended, and reset position
                    if(arrFieldBitmap!=null && (arrFieldBitmap[0] & Convert.ToInt32(Math.Pow(2, 7))) == 0)
                    {
@@ -1420,7 +1420,6 @@ namespace EmvTran
                // A missing or failed bitmap makes the response unusable, so the method returns
                // null and convertToIso reports failure.
                if (arrFieldBitmap == null) return null;
-               string str = "";
                // The loop starts at bit 1 because bit 0 only flags the secondary bitmap. It stops
                // before the last bit (i < 127), so bit 127, which stands for field 128, is never
                // read.
@@ -1450,8 +1449,7 @@ namespace EmvTran
                               arrFieldBitmap[outerIndex] = bResponse[2 + outerIndex];
                               continue;
                           }
-                          str = pass[iIndex].Name + " , ";
-                           outT = getField(iCounter, ResponseObj, bResponse, pass[iIndex], ref pos);
+                           outT = getField(iCounter, ResponseObj, bResponse, fields[iIndex], ref pos);
                            dicResult.TryAdd(iCounter, outT);
                            // A field that fails to parse ends the whole walk with null, because
                            // the position of every later field depends on this one. The caller
@@ -1897,8 +1895,6 @@ namespace EmvTran
            {
                status = ErrorGlobal.GeneralError;
                sException = ex.Message;
-               string tempS = "";
-               tempS = ex.Message;
                // After recording the error, the exception is rethrown, so callers get both the
                // status and the exception.
                throw;
