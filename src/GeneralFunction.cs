@@ -43,7 +43,7 @@ namespace EmvTran
                         // add 01 to make it a 9 character retailer number
                         sRetailer += "01";
 
-                        iControlDigit = calculateControlDigit(sRetailer); ;
+                        iControlDigit = calculateControlDigit(sRetailer);
                         sRetailer += iControlDigit.ToString();
                         return true;
                     case 8:
