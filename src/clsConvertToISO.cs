@@ -94,10 +94,10 @@ namespace EmvTran
                bool mustShowAllFields = false;
                bool mustSeperater = false;
                int subFieldMaxSize = -1;
-               string strTmp;
+               string strTag;
                Type t;
                int sPos = -1;
-               string strFieldName;
+               string strFieldValue;
                int subFieldSize;
                Assembly a = System.Reflection.Assembly.Load("EmvTran");
                //check if the response is ok
@@ -413,30 +413,30 @@ namespace EmvTran
                    while (outT != null && sPos < outT.Length)
                    {
                        // bind the next tag and length
-                       strTmp = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
+                       strTag = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
                        sPos += 2;
                        subFieldSize = Convert.ToInt32(this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2));
                        sPos += 2;
-                       strFieldName = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
-                       switch (strTmp)
+                       strFieldValue = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
+                       switch (strTag)
                        {// extended field
                            case "A2":
-                               RequestObj.dspMessages_47.addDspBalance.value = strFieldName;
+                               RequestObj.dspMessages_47.addDspBalance.value = strFieldValue;
                                break;
                            case "A3":
-                               RequestObj.dspMessages_47.dspBalance.value = strFieldName;
+                               RequestObj.dspMessages_47.dspBalance.value = strFieldValue;
                                break;
                            case "A4":
-                               RequestObj.dspMessages_47.addDspF111.value = strFieldName;
+                               RequestObj.dspMessages_47.addDspF111.value = strFieldValue;
                                break;
                            case "A5":
-                               RequestObj.dspMessages_47.zData.value = strFieldName;
+                               RequestObj.dspMessages_47.zData.value = strFieldValue;
                                break;
                            default:
                                // An unknown tag is skipped over using its declared length and
                                // appended to sException, so the rest of the field is still parsed
                                // and the conversion still succeeds.
-                               sException += " unrecognized  FIELD_47 - tag " + strTmp;//unrecognized field
+                               sException += " unrecognized  FIELD_47 - tag " + strTag;//unrecognized field
                                break;
                        }
                        sPos = sPos + subFieldSize;
@@ -454,55 +454,55 @@ namespace EmvTran
                    while (outT != null && sPos < outT.Length)
                    {
                        // bind the next tag and length
-                       strTmp = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
+                       strTag = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
                        sPos += 2;
                        subFieldSize = Convert.ToInt32(this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2));
                        sPos += 2;
-                       strFieldName = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
-                       switch (strTmp)
+                       strFieldValue = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
+                       switch (strTag)
                        {// extended field
                            case "B0":
-                               RequestObj.additionalData_48.mustCvv.value = strFieldName;
+                               RequestObj.additionalData_48.mustCvv.value = strFieldValue;
                                break;
                            case "B1":
-                               RequestObj.additionalData_48.cvv2Number.value = strFieldName;
+                               RequestObj.additionalData_48.cvv2Number.value = strFieldValue;
                                break;
                            case "B2":
-                               RequestObj.additionalData_48.flagCvv2.value = strFieldName;
+                               RequestObj.additionalData_48.flagCvv2.value = strFieldValue;
                                break;
                            case "B3":
-                               RequestObj.additionalData_48.responseCvv2.value = strFieldName;
+                               RequestObj.additionalData_48.responseCvv2.value = strFieldValue;
                                break;
                            case "B4":
-                               RequestObj.additionalData_48.mustTz.value = strFieldName;
+                               RequestObj.additionalData_48.mustTz.value = strFieldValue;
                                break;
                            case "B5":
-                               RequestObj.additionalData_48.flagId.value = strFieldName;
+                               RequestObj.additionalData_48.flagId.value = strFieldValue;
                                break;
                            case "B6":
-                               RequestObj.additionalData_48.idNumber.value = strFieldName;
+                               RequestObj.additionalData_48.idNumber.value = strFieldValue;
                                break;
                            case "B7":
-                               RequestObj.additionalData_48.responseId.value = strFieldName;
+                               RequestObj.additionalData_48.responseId.value = strFieldValue;
                                break;
                            case "B8":
-                               RequestObj.additionalData_48.authValidation.value = strFieldName;
+                               RequestObj.additionalData_48.authValidation.value = strFieldValue;
                                break;
                            case "C0":
-                               RequestObj.additionalData_48.specialProjectCode.value = strFieldName;
+                               RequestObj.additionalData_48.specialProjectCode.value = strFieldValue;
                                break;
                            case "C1":
-                               RequestObj.additionalData_48.specialProjectInfo1.value = strFieldName;
+                               RequestObj.additionalData_48.specialProjectInfo1.value = strFieldValue;
                                break;
                            case "D1":
-                               RequestObj.additionalData_48.conversionProvider.value = strFieldName;
+                               RequestObj.additionalData_48.conversionProvider.value = strFieldValue;
                                break;
                            case "D2":
-                               RequestObj.additionalData_48.solekAuthNo.value = strFieldName;
+                               RequestObj.additionalData_48.solekAuthNo.value = strFieldValue;
                                break;
                            default://unrecognized field
 
-                               sException += " unrecognized  FIELD_48 - tag " + strTmp;
+                               sException += " unrecognized  FIELD_48 - tag " + strTag;
                                break;
                        }
                        sPos = sPos + subFieldSize;
@@ -536,40 +536,40 @@ namespace EmvTran
                    while (outT != null && sPos < outT.Length)
                    {
                        // bind the next tag and length
-                       strTmp = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
+                       strTag = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
                        sPos += 2;
                        subFieldSize = Convert.ToInt32(this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2));
                        sPos += 2;
-                       strFieldName = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
-                       switch (strTmp)
+                       strFieldValue = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
+                       switch (strTag)
                        {// extended field
                            case "C0":
-                               RequestObj.security_53.eci.value = strFieldName;
+                               RequestObj.security_53.eci.value = strFieldValue;
                                break;
                            case "C1":
-                               RequestObj.security_53.cavvUcaf.value = strFieldName;
+                               RequestObj.security_53.cavvUcaf.value = strFieldValue;
                                break;
                            case "C3":
-                               RequestObj.security_53.xid.value = strFieldName;
+                               RequestObj.security_53.xid.value = strFieldValue;
                                break;
                            case "C4":
-                               RequestObj.security_53.cavvUcafResult.value = strFieldName;
+                               RequestObj.security_53.cavvUcafResult.value = strFieldValue;
                                break;
                            case "D0":
-                               RequestObj.security_53.otp.value = strFieldName;
+                               RequestObj.security_53.otp.value = strFieldValue;
                                break;
                            case "E0":
-                               RequestObj.security_53.capDpa.value = strFieldName;
+                               RequestObj.security_53.capDpa.value = strFieldValue;
                                break;
                            case "E1":
-                               RequestObj.security_53.capResults.value = strFieldName;
+                               RequestObj.security_53.capResults.value = strFieldValue;
                                break;
                            case "E3":
-                               RequestObj.security_53.infoTranCode.value = strFieldName;
+                               RequestObj.security_53.infoTranCode.value = strFieldValue;
                                break;
                            default://unrecognized field
 
-                               sException += " unrecognized  FIELD_53 - tag " + strTmp;
+                               sException += " unrecognized  FIELD_53 - tag " + strTag;
                                break;
                        }
                        sPos = sPos + subFieldSize;
@@ -587,25 +587,25 @@ namespace EmvTran
                    while (outT != null && sPos < outT.Length)
                    {
                        // bind the next tag and length
-                       strTmp = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
+                       strTag = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
                        sPos += 2;
                        subFieldSize = Convert.ToInt32(this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2));
                        sPos += 2;
-                       strFieldName = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
-                       switch (strTmp)
+                       strFieldValue = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
+                       switch (strTag)
                        {// extended field
                            case "A0":
-                               RequestObj.additionalAmounts_54.cashbackAmount.value = strFieldName;
+                               RequestObj.additionalAmounts_54.cashbackAmount.value = strFieldValue;
                                break;
                            case "A1":
-                               RequestObj.additionalAmounts_54.tip.value = strFieldName;
+                               RequestObj.additionalAmounts_54.tip.value = strFieldValue;
                                break;
                            case "A2":
-                               RequestObj.additionalAmounts_54.commission.value = strFieldName;
+                               RequestObj.additionalAmounts_54.commission.value = strFieldValue;
                                break;
                            default://unrecognized field
 
-                               sException += " unrecognized  FIELD_54 - tag " + strTmp;
+                               sException += " unrecognized  FIELD_54 - tag " + strTag;
                                break;
                        }
                        sPos = sPos + subFieldSize;
@@ -631,49 +631,49 @@ namespace EmvTran
                    while (outT != null && sPos < outT.Length)
                    {
                        // bind the next tag and length
-                       strTmp = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
+                       strTag = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
                        sPos += 2;
                        subFieldSize = Convert.ToInt32(this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2));
                        sPos += 2;
-                       strFieldName = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
-                       switch (strTmp)
+                       strFieldValue = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
+                       switch (strTag)
                        {
                            case "A0":
-                               RequestObj.creditTerms_57.CreditTerms.value = strFieldName;
+                               RequestObj.creditTerms_57.CreditTerms.value = strFieldValue;
                                break;
                            case "B0":
-                               RequestObj.creditTerms_57.firstPayment.value = strFieldName;
+                               RequestObj.creditTerms_57.firstPayment.value = strFieldValue;
                                break;
                            case "B1":
-                               RequestObj.creditTerms_57.notFirstPayment.value = strFieldName;
+                               RequestObj.creditTerms_57.notFirstPayment.value = strFieldValue;
                                break;
                            case "B2":
-                               RequestObj.creditTerms_57.noPayments.value = strFieldName;
+                               RequestObj.creditTerms_57.noPayments.value = strFieldValue;
                                break;
                            case "C0":
-                               RequestObj.creditTerms_57.creditNoPayments.value = strFieldName;
+                               RequestObj.creditTerms_57.creditNoPayments.value = strFieldValue;
                                break;
                            case "D1":
-                               RequestObj.creditTerms_57.indxPayment.value = strFieldName;
+                               RequestObj.creditTerms_57.indxPayment.value = strFieldValue;
                                break;
                            case "E0":
-                               RequestObj.creditTerms_57.stndOrdrNo.value = strFieldName;
+                               RequestObj.creditTerms_57.stndOrdrNo.value = strFieldValue;
                                break;
                            case "E1":
-                               RequestObj.creditTerms_57.stndOrdrTotalNo.value = strFieldName;
+                               RequestObj.creditTerms_57.stndOrdrTotalNo.value = strFieldValue;
                                break;
                            case "E2":
-                               RequestObj.creditTerms_57.stndOrdrTotalSum.value = strFieldName;
+                               RequestObj.creditTerms_57.stndOrdrTotalSum.value = strFieldValue;
                                break;
                            case "E3":
-                               RequestObj.creditTerms_57.stndOrdrUniqueRef.value = strFieldName;
+                               RequestObj.creditTerms_57.stndOrdrUniqueRef.value = strFieldValue;
                                break;
                            case "E5":
-                               RequestObj.creditTerms_57.stndOrdrFreq.value = strFieldName;
+                               RequestObj.creditTerms_57.stndOrdrFreq.value = strFieldValue;
                                break;
 
                            default:
-                               sException += "unrecognized  FIELD_57 - tag " + strTmp;
+                               sException += "unrecognized  FIELD_57 - tag " + strTag;
                                break;
                        }
                        sPos = sPos + subFieldSize;
@@ -691,43 +691,43 @@ namespace EmvTran
                    while (outT != null && sPos < outT.Length)
                    {
                        // bind the next tag and length
-                       strTmp = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
+                       strTag = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
                        sPos += 2;
                        subFieldSize = Convert.ToInt32(this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2));
                        sPos += 2;
-                       strFieldName = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
-                       switch (strTmp)
+                       strFieldValue = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
+                       switch (strTag)
                        {// extended field
                            case "A0":
-                               RequestObj.specialPaymentTerms_58.deferMonths.value = strFieldName;
+                               RequestObj.specialPaymentTerms_58.deferMonths.value = strFieldValue;
                                break;
                            case "A2":
-                               RequestObj.specialPaymentTerms_58.ipayAmount.value = strFieldName;
+                               RequestObj.specialPaymentTerms_58.ipayAmount.value = strFieldValue;
                                break;
                            case "A3":
-                               RequestObj.specialPaymentTerms_58.ipayNumber.value = strFieldName;
+                               RequestObj.specialPaymentTerms_58.ipayNumber.value = strFieldValue;
                                break;
                            case "A5":
-                               RequestObj.specialPaymentTerms_58.offerCode.value = strFieldName;
+                               RequestObj.specialPaymentTerms_58.offerCode.value = strFieldValue;
                                break;
                            case "A6":
-                               RequestObj.specialPaymentTerms_58.dueDate.value = strFieldName;
+                               RequestObj.specialPaymentTerms_58.dueDate.value = strFieldValue;
                                break;
                            case "A7":
-                               RequestObj.specialPaymentTerms_58.ipayCode.value = strFieldName;
+                               RequestObj.specialPaymentTerms_58.ipayCode.value = strFieldValue;
                                break;
                            case "A9":
-                               RequestObj.specialPaymentTerms_58.moadonCheck.value = strFieldName;
+                               RequestObj.specialPaymentTerms_58.moadonCheck.value = strFieldValue;
                                break;
                            case "B1":
-                               RequestObj.specialPaymentTerms_58.ipayPercent.value = strFieldName;
+                               RequestObj.specialPaymentTerms_58.ipayPercent.value = strFieldValue;
                                break;
                            case "B2":
-                               RequestObj.specialPaymentTerms_58.productCode.value = strFieldName;
+                               RequestObj.specialPaymentTerms_58.productCode.value = strFieldValue;
                                break;
                            default://unrecognized field
 
-                               sException += "unrecognized  FIELD_58 - tag " + strTmp;
+                               sException += "unrecognized  FIELD_58 - tag " + strTag;
                                break;
                        }
                        sPos = sPos + subFieldSize;
@@ -754,31 +754,31 @@ namespace EmvTran
                    while (outT != null && sPos < outT.Length)
                    {
                        // bind the next tag and length
-                       strTmp = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
+                       strTag = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
                        sPos += 2;
                        subFieldSize = Convert.ToInt32(this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2));
                        sPos += 2;
-                       strFieldName = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
-                       switch (strTmp)
+                       strFieldValue = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
+                       switch (strTag)
                        {
                            case "A0":
-                               RequestObj.posData_61.selfServiceTrans.value = strFieldName;
+                               RequestObj.posData_61.selfServiceTrans.value = strFieldValue;
                                break;
                            case "A1":
-                               RequestObj.posData_61.ppStatus.value = strFieldName;
+                               RequestObj.posData_61.ppStatus.value = strFieldValue;
                                break;
                            case "A2":
-                               RequestObj.posData_61.catLevel.value = strFieldName;
+                               RequestObj.posData_61.catLevel.value = strFieldValue;
                                break;
                            case "A3":
-                               RequestObj.posData_61.ashTermType.value = strFieldName;
+                               RequestObj.posData_61.ashTermType.value = strFieldValue;
                                break;
                            case "A4":
-                               RequestObj.posData_61.mposDeviceType.value = strFieldName;
+                               RequestObj.posData_61.mposDeviceType.value = strFieldValue;
                                break;
 
                            default:
-                               sException += "unrecognized  FIELD_61 - tag " + strTmp;
+                               sException += "unrecognized  FIELD_61 - tag " + strTag;
                                break;
                        }
                        sPos = sPos + subFieldSize;
@@ -798,44 +798,44 @@ namespace EmvTran
                    while (outT != null && sPos < outT.Length)
                    {
                        // bind the next tag and length
-                       strTmp = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
+                       strTag = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
                        sPos += 2;
                        subFieldSize = Convert.ToInt32(this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2));
                        sPos += 2;
-                       strFieldName = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
-                       switch (strTmp)
+                       strFieldValue = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
+                       switch (strTag)
                        {// extended field
                            case "A1":
-                               RequestObj.originalData_90.uid.value = strFieldName;
+                               RequestObj.originalData_90.uid.value = strFieldValue;
                                break;
 
                            case "A2":
-                               RequestObj.originalData_90.tranDate.value = strFieldName;
+                               RequestObj.originalData_90.tranDate.value = strFieldValue;
                                break;
                            case "A3":
-                               RequestObj.originalData_90.tranTime.value = strFieldName;
+                               RequestObj.originalData_90.tranTime.value = strFieldValue;
                                break;
                            case "A4":
-                               RequestObj.originalData_90.amount.value = strFieldName;
+                               RequestObj.originalData_90.amount.value = strFieldValue;
                                break;
                            case "A5":
-                               RequestObj.originalData_90.authorizedAmount.value = strFieldName;
+                               RequestObj.originalData_90.authorizedAmount.value = strFieldValue;
                                break;
                            case "A6":
-                               RequestObj.originalData_90.authNum.value = strFieldName;
+                               RequestObj.originalData_90.authNum.value = strFieldValue;
                                break;
                            case "A7":
-                               RequestObj.originalData_90.authCode.value = strFieldName;
+                               RequestObj.originalData_90.authCode.value = strFieldValue;
                                break;
                            case "A8":
-                               RequestObj.originalData_90.pinkIncrAuth.value = strFieldName;
+                               RequestObj.originalData_90.pinkIncrAuth.value = strFieldValue;
                                break;
                            case "A9":
-                               RequestObj.originalData_90.authSolekNum.value = strFieldName;
+                               RequestObj.originalData_90.authSolekNum.value = strFieldValue;
                                break;
 
                            default://unrecognized field
-                               sException += "unrecognized  FIELD_90 - tag " + strTmp;
+                               sException += "unrecognized  FIELD_90 - tag " + strTag;
                                break;
                        }
                        sPos = sPos + subFieldSize;
@@ -901,40 +901,40 @@ namespace EmvTran
                    while (outT != null && sPos < outT.Length)
                    {
                        // bind the next tag and length
-                       strTmp = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
+                       strTag = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
                        sPos += 2;
                        subFieldSize = Convert.ToInt32(this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2));
                        sPos += 2;
-                       strFieldName = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
-                       switch (strTmp)
+                       strFieldValue = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
+                       switch (strTag)
                        {// extended field
                            case "A1":
-                               RequestObj.specialInfo_114.infoRequest.value = strFieldName;
+                               RequestObj.specialInfo_114.infoRequest.value = strFieldValue;
                                break;
 
                            case "A2":
-                               RequestObj.specialInfo_114.cardName.value = strFieldName;
+                               RequestObj.specialInfo_114.cardName.value = strFieldValue;
                                break;
                            case "A3":
-                               RequestObj.specialInfo_114.moadonNumber.value = strFieldName;
+                               RequestObj.specialInfo_114.moadonNumber.value = strFieldValue;
                                break;
                            case "A4":
-                               RequestObj.specialInfo_114.cardType.value = strFieldName;
+                               RequestObj.specialInfo_114.cardType.value = strFieldValue;
                                break;
                            case "A5":
-                               RequestObj.specialInfo_114.currencyAlfaCode.value = strFieldName;
+                               RequestObj.specialInfo_114.currencyAlfaCode.value = strFieldValue;
                                break;
                            case "B0":
-                               RequestObj.specialInfo_114.exchangeRateTimestamp.value = strFieldName;
+                               RequestObj.specialInfo_114.exchangeRateTimestamp.value = strFieldValue;
                                break;
                            case "B1":
-                               RequestObj.specialInfo_114.dccOfferValidity.value = strFieldName;
+                               RequestObj.specialInfo_114.dccOfferValidity.value = strFieldValue;
                                break;
                            case "B2":
-                               RequestObj.specialInfo_114.dccMarginRatePercentange.value = strFieldName;
+                               RequestObj.specialInfo_114.dccMarginRatePercentange.value = strFieldValue;
                                break;
                            default://unrecognized field
-                               sException += "unrecognized  FIELD_114 - tag " + strTmp;
+                               sException += "unrecognized  FIELD_114 - tag " + strTag;
                                break;
                        }
                        sPos = sPos + subFieldSize;
@@ -958,39 +958,39 @@ namespace EmvTran
                    while (outT != null && sPos < outT.Length)
                    {
                        // bind the next tag and length
-                       strTmp = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
+                       strTag = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
                        sPos += 2;
                        subFieldSize = Convert.ToInt32(this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2));
                        sPos += 2;
-                       strFieldName = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
-                       switch (strTmp)
+                       strFieldValue = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
+                       switch (strTag)
                        {// extended field
                            case "A0":
-                               RequestObj.softwareDetails_115.manufId.value = strFieldName;
+                               RequestObj.softwareDetails_115.manufId.value = strFieldValue;
                                break;
                            case "A1":
-                               RequestObj.softwareDetails_115.manufUse.value = strFieldName;
+                               RequestObj.softwareDetails_115.manufUse.value = strFieldValue;
                                break;
                            case "A2":
-                               RequestObj.softwareDetails_115.termSerialNumber.value = strFieldName;
+                               RequestObj.softwareDetails_115.termSerialNumber.value = strFieldValue;
                                break;
                            case "A3":
-                               RequestObj.softwareDetails_115.ashVersion.value = strFieldName;
+                               RequestObj.softwareDetails_115.ashVersion.value = strFieldValue;
                                break;
                            case "A5":
-                               RequestObj.softwareDetails_115.pinpadSerialNumber.value = strFieldName;
+                               RequestObj.softwareDetails_115.pinpadSerialNumber.value = strFieldValue;
                                RequestObj.softwareDetails_115.pinpadSerialNumber.bIsExist = true;
                                break;
                            case "A6":
-                               RequestObj.softwareDetails_115.pinpadSoftwareVersion.value = strFieldName;
+                               RequestObj.softwareDetails_115.pinpadSoftwareVersion.value = strFieldValue;
                                RequestObj.softwareDetails_115.pinpadSoftwareVersion.bIsExist = true;
                                break;
                            case "A7":
-                               RequestObj.softwareDetails_115.pinpadConfigHash.value = strFieldName;
+                               RequestObj.softwareDetails_115.pinpadConfigHash.value = strFieldValue;
                                RequestObj.softwareDetails_115.pinpadConfigHash.bIsExist = true;
                                break;
                            default://unrecognized field
-                               sException += "unrecognized  FIELD_115 - tag " + strTmp;
+                               sException += "unrecognized  FIELD_115 - tag " + strTag;
                                break;
                        }
                        sPos = sPos + subFieldSize;
@@ -1056,30 +1056,30 @@ namespace EmvTran
                    while (outT != null && sPos < outT.Length)
                    {
                        // bind the next tag and length
-                       strTmp = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
+                       strTag = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
                        sPos += 2;
                        subFieldSize = Convert.ToInt32(this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2));
                        sPos += 2;
-                       strFieldName = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
-                       switch (strTmp)
+                       strFieldValue = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
+                       switch (strTag)
                        {// extended field
                            case "A0":
-                               RequestObj.avs_120.mustAvs.value = strFieldName;
+                               RequestObj.avs_120.mustAvs.value = strFieldValue;
                                break;
                            case "A1":
-                               RequestObj.avs_120.zip.value = strFieldName;
+                               RequestObj.avs_120.zip.value = strFieldValue;
                                break;
                            case "A2":
-                               RequestObj.avs_120.addr.value = strFieldName;
+                               RequestObj.avs_120.addr.value = strFieldValue;
                                break;
                            case "A3":
-                               RequestObj.avs_120.city.value = strFieldName;
+                               RequestObj.avs_120.city.value = strFieldValue;
                                break;
                            case "A4":
-                               RequestObj.avs_120.responseAvs.value = strFieldName;
+                               RequestObj.avs_120.responseAvs.value = strFieldValue;
                                break;
                            default://unrecognized field
-                               sException += "unrecognized  FIELD_120 - tag " + strTmp;
+                               sException += "unrecognized  FIELD_120 - tag " + strTag;
                                break;
                        }
                        sPos = sPos + subFieldSize;
@@ -1137,21 +1137,21 @@ namespace EmvTran
                    while (outT != null && sPos < outT.Length)
                    {
                        // bind the next tag and length
-                       strTmp = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
+                       strTag = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2);
                        sPos += 2;
                        subFieldSize = Convert.ToInt32(this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, 2));
                        sPos += 2;
-                       strFieldName = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
-                       switch (strTmp)
+                       strFieldValue = this.getStr(outT, ref sBinaryToPrint, mustSeperater, mustShowAllFields, sPos, subFieldSize);
+                       switch (strTag)
                        {// extended field
                            case "A0":
-                               RequestObj.petrol_127.tidluk.value = strFieldName;
+                               RequestObj.petrol_127.tidluk.value = strFieldValue;
                                break;
                            case "A1":
-                               RequestObj.petrol_127.gasolineType.value = strFieldName;
+                               RequestObj.petrol_127.gasolineType.value = strFieldValue;
                                break;
                            default://unrecognized field
-                               sException += "unrecognized  FIELD_127 - tag " + strTmp;
+                               sException += "unrecognized  FIELD_127 - tag " + strTag;
                                break;
                        }
                        sPos = sPos + subFieldSize;
