@@ -667,7 +667,7 @@ namespace EmvTran
         /// </summary>
         public bool isEmpty<T>(T O, Type c) where T: class
         {
-            bool flag = false;
+            bool bEmpty = false;
             this.bAllFieldNotExist = true;
             try
             {
@@ -681,7 +681,7 @@ namespace EmvTran
                             this.bAllFieldNotExist = false;
                             if (field.isEmpty())
                             {
-                                flag = true;
+                                bEmpty = true;
                                 break;
                             }
                         }
@@ -692,9 +692,9 @@ namespace EmvTran
             {
                 this._exception = exception.Message;
                 this._result = 100;
-                flag = true;
+                bEmpty = true;
             }
-            return flag;
+            return bEmpty;
         }
     }
 }
